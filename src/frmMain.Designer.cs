@@ -36,6 +36,7 @@ namespace RecursiveUnpacker
             this.colFile = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.colStatus = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.colMessage = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
+            this.colPassword = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.lblCount = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -88,7 +89,8 @@ namespace RecursiveUnpacker
             this.lvFiles.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.colFile,
             this.colStatus,
-            this.colMessage});
+            this.colMessage,
+            this.colPassword});
             this.lvFiles.FullRowSelect = true;
             this.lvFiles.HideSelection = false;
             this.lvFiles.Location = new System.Drawing.Point(12, 39);
@@ -112,6 +114,11 @@ namespace RecursiveUnpacker
             // 
             this.colMessage.Text = "Message";
             this.colMessage.Width = 250;
+            // 
+            // colPassword
+            // 
+            this.colPassword.Text = "Password";
+            this.colPassword.Width = 100;
             // 
             // lblCount
             // 
@@ -152,6 +159,7 @@ namespace RecursiveUnpacker
         private System.Windows.Forms.ColumnHeader colFile;
         private System.Windows.Forms.ColumnHeader colStatus;
         private System.Windows.Forms.ColumnHeader colMessage;
+        private System.Windows.Forms.ColumnHeader colPassword;
         internal System.Windows.Forms.Label lblCount;
     }
 }

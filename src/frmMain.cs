@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace RecursiveUnpacker
@@ -10,6 +13,7 @@ namespace RecursiveUnpacker
     public partial class frmMain : Form
     {
         private Settings settings;
+        private PasswordCache passwordCache;
 
         public frmMain()
         {
@@ -72,6 +76,134 @@ namespace RecursiveUnpacker
             }
             archives.CollectFiles();
             ShowArchives(par2s, archives);
+
+            // Every set is repaired before any archive is unpacked, so a repaired archive is
+            // unpacked whole.
+            if (par2s != null)
+            {
+                foreach (string key in par2s.GetKeys())
+                {
+                    PAR2s par2 = par2s.GetItem(key);
+                    string output;
+                    if (RunTool("par2", "r \"" + par2.filename + "\"", Path.GetDirectoryName(par2.filepath), out output) == 0)
+                    {
+                        par2.status = ExtractStatus.Done;
+                    }
+                    else
+                    {
+                        par2.status = ExtractStatus.Failed;
+                        par2.error_message = LastLine(output);
+                    }
+                    par2s.SetItem(key, par2);
+                    ShowRow(key, par2.filename, par2.status, par2.error_message);
+                }
+            }
+
+            // Each pass unpacks what is queued; the rescan after it queues the archives that came
+            // out of them.
+            passwordCache = new PasswordCache(folder);
+            colPassword.Width = settings.ShowPassword ? 100 : 0;
+            while (!archives.isFinished())
+            {
+                foreach (string key in archives.GetKeys())
+                {
+                    if (archives.GetItem(key).status == ExtractStatus.Queued) { Unpack(archives, key); }
+                }
+                archives.CollectFiles();
+                ShowArchives(par2s, archives);
+            }
+        }
+
+        /// <summary>
+        /// Unpacks one archive into its folder or its subfolder. An encrypted one is tried with the
+        /// last password that worked, then with each candidate of the password cache.
+        /// </summary>
+        private void Unpack(FileCollection archives, string key)
+        {
+            Archives archive = archives.GetItem(key);
+            string folder = Path.GetDirectoryName(archive.filepath);
+            string target = folder;
+            if (archive.create_subdir) { target = Path.Combine(folder, Path.GetFileNameWithoutExtension(archive.filepath)); }
+
+            string password = passwordCache.GetLastUsedPassword();
+            string output = Extract(archive.filepath, folder, target, password);
+            if (IsWrongPassword(output) && !settings.SkipEncrypted)
+            {
+                passwordCache.ResetIndex();
+                while (IsWrongPassword(output) && (password = passwordCache.GetNextPassword()) != "")
+                {
+                    output = Extract(archive.filepath, folder, target, password);
+                }
+            }
+
+            if (output == null)
+            {
+                passwordCache.SetLastUsedPassword(password);
+                archive.status = ExtractStatus.Done;
+            }
+            else if (!IsWrongPassword(output))
+            {
+                archive.status = ExtractStatus.Failed;
+                archive.error_message = LastLine(output);
+            }
+            else if (settings.SkipEncrypted)
+            {
+                archive.status = ExtractStatus.Skipped;
+                archive.error_message = "Encrypted";
+            }
+            else
+            {
+                archive.status = ExtractStatus.Failed;
+                archive.error_message = "No password fitted";
+            }
+            archives.SetItem(key, archive);
+            ShowRow(key, archive.filename, archive.status, archive.error_message);
+            if (settings.ShowPassword && output == null) { lvFiles.Items[key].SubItems[colPassword.Index].Text = password; }
+        }
+
+        /// <summary>
+        /// Runs 7-Zip, which never waits for input: -y answers its questions, and -p gives the
+        /// password, empty for none. Returns null on success, else what 7z printed.
+        /// </summary>
+        private static string Extract(string archive, string folder, string target, string password)
+        {
+            string output;
+            if (RunTool("7z", "x -y \"-p" + password + "\" \"-o" + target + "\" \"" + archive + "\"", folder, out output) == 0) { return null; }
+            return output;
+        }
+
+        private static bool IsWrongPassword(string output)
+        {
+            return output != null && output.Contains("Wrong password");
+        }
+
+        /// <summary>
+        /// Runs a command-line tool in the folder without a window, with its input closed, and
+        /// returns its exit code; output holds its standard output followed by its error output.
+        /// </summary>
+        internal static int RunTool(string tool, string arguments, string folder, out string output)
+        {
+            ProcessStartInfo info = new ProcessStartInfo(tool, arguments);
+            info.WorkingDirectory = folder;
+            info.UseShellExecute = false;
+            info.CreateNoWindow = true;
+            info.RedirectStandardInput = true;
+            info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
+            using (Process process = Process.Start(info))
+            {
+                process.StandardInput.Close();
+                Task<string> errors = process.StandardError.ReadToEndAsync();
+                output = process.StandardOutput.ReadToEnd() + "\n" + errors.Result;
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        private static string LastLine(string output)
+        {
+            string[] lines = output.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            return Array.FindLast(lines, line => line.Trim() != "") ?? "";
         }
 
         private void ShowArchives(PAR2Collection par2s, FileCollection archives)
@@ -93,8 +225,7 @@ namespace RecursiveUnpacker
             if (row == null)
             {
                 row = lvFiles.Items.Add(key, filename, -1);
-                row.SubItems.Add("");
-                row.SubItems.Add("");
+                row.SubItems.AddRange(new string[] { "", "", "" });
             }
             row.SubItems[colStatus.Index].Text = status.ToString();
             row.SubItems[colMessage.Index].Text = error_message;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -20,6 +19,27 @@ namespace RecursiveUnpacker.Tests
             Directory.CreateDirectory(folder);
             foreach (string file in files) { File.WriteAllText(Path.Combine(folder, file), file); }
             return folder;
+        }
+
+        /// <summary>
+        /// Runs 7z or par2 in the folder to make test data, and fails the test when the tool fails.
+        /// </summary>
+        public static void Run(string folder, string tool, string arguments)
+        {
+            string output;
+            Assert.True(frmMain.RunTool(tool, arguments, folder, out output) == 0, output);
+        }
+
+        /// <summary>
+        /// Overwrites bytes in the middle of a file, as a broken download would.
+        /// </summary>
+        public static void Damage(string file, int count)
+        {
+            using (FileStream stream = File.OpenWrite(file))
+            {
+                stream.Position = 1000;
+                stream.Write(new byte[count], 0, count);
+            }
         }
 
         /// <summary>
