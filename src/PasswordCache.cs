@@ -24,9 +24,8 @@ namespace RecursiveUnpacker
             currentPasswordIndex = -1;
             lastUsedPassword = "";
             archivePath = selectedPath;
-            // This is the settings list itself, not a copy, so removals and additions here also
-            // change the stored passwords.
-            passwords = settings.StoredPasswords;
+            // A copy of the stored passwords, so removals and additions here leave them unchanged.
+            passwords = new List<string>(settings.StoredPasswords);
             passwords.Remove("");
             passwords.Remove(" ");
             GetPasswordsFromFiles();
@@ -35,7 +34,7 @@ namespace RecursiveUnpacker
         public void SetPasswordList()
         {
             // use when the nzbpath changes in settings form
-            passwords = settings.StoredPasswords;
+            passwords = new List<string>(settings.StoredPasswords);
             passwords.Remove("");
             GetPasswordsFromFiles();
         }
@@ -89,9 +88,8 @@ namespace RecursiveUnpacker
         {
             // Fetch passwords written as {{password}} in filenames
             // in the nzb folders and the archive folder
-            var folders = settings.NZBPaths;
-            // Adds to the settings path list itself, so the archive path is appended again on
-            // every call.
+            // A copy of the settings path list, so the archive path is not saved as an nzb folder.
+            var folders = new List<string>(settings.NZBPaths);
             folders.Add(archivePath);
             foreach (string path in folders)
             {

@@ -32,6 +32,7 @@ namespace RecursiveUnpacker
             this.cbFolder = new System.Windows.Forms.ComboBox();
             this.btnBrowse = new System.Windows.Forms.Button();
             this.btnStart = new System.Windows.Forms.Button();
+            this.btnSettings = new System.Windows.Forms.Button();
             this.lvFiles = new System.Windows.Forms.ListView();
             this.colFile = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.colStatus = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
@@ -81,6 +82,17 @@ namespace RecursiveUnpacker
             this.btnStart.UseVisualStyleBackColor = true;
             this.btnStart.Click += new System.EventHandler(this.btnStart_Click);
             // 
+            // btnSettings
+            // 
+            this.btnSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnSettings.Location = new System.Drawing.Point(697, 10);
+            this.btnSettings.Name = "btnSettings";
+            this.btnSettings.Size = new System.Drawing.Size(75, 23);
+            this.btnSettings.TabIndex = 4;
+            this.btnSettings.Text = "Settings";
+            this.btnSettings.UseVisualStyleBackColor = true;
+            this.btnSettings.Click += new System.EventHandler(this.btnSettings_Click);
+            // 
             // lvFiles
             // 
             this.lvFiles.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
@@ -118,7 +130,7 @@ namespace RecursiveUnpacker
             // colPassword
             // 
             this.colPassword.Text = "Password";
-            this.colPassword.Width = 100;
+            this.colPassword.Width = 0;
             // 
             // lblCount
             // 
@@ -136,6 +148,7 @@ namespace RecursiveUnpacker
             this.ClientSize = new System.Drawing.Size(784, 461);
             this.Controls.Add(this.lblCount);
             this.Controls.Add(this.lvFiles);
+            this.Controls.Add(this.btnSettings);
             this.Controls.Add(this.btnStart);
             this.Controls.Add(this.btnBrowse);
             this.Controls.Add(this.cbFolder);
@@ -155,6 +168,7 @@ namespace RecursiveUnpacker
         internal System.Windows.Forms.ComboBox cbFolder;
         private System.Windows.Forms.Button btnBrowse;
         internal System.Windows.Forms.Button btnStart;
+        private System.Windows.Forms.Button btnSettings;
         internal System.Windows.Forms.ListView lvFiles;
         private System.Windows.Forms.ColumnHeader colFile;
         private System.Windows.Forms.ColumnHeader colStatus;

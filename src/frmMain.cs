@@ -42,6 +42,14 @@ namespace RecursiveUnpacker
             }
         }
 
+        private void btnSettings_Click(object sender, EventArgs e)
+        {
+            using (frmSettings dialog = new frmSettings())
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK && passwordCache != null) { passwordCache.SetPasswordList(); }
+            }
+        }
+
         private void btnStart_Click(object sender, EventArgs e)
         {
             string folder = cbFolder.Text;

@@ -49,6 +49,15 @@ namespace RecursiveUnpacker.Tests
         {
             frmMain window = new frmMain();
             window.Show();
+            Defaults();
+            return window;
+        }
+
+        /// <summary>
+        /// Sets back what the tests change, the archive types that the settings window's test changes among them.
+        /// </summary>
+        public static void Defaults()
+        {
             Settings settings = Settings.Instance;
             settings.SkipEncrypted = false;
             settings.CreateSubDirs = 0;
@@ -57,7 +66,8 @@ namespace RecursiveUnpacker.Tests
             settings.StoredPasswords.Clear();
             settings.NZBPaths.Clear();
             settings.CustomExt1 = settings.CustomExt2 = settings.CustomExt3 = settings.CustomExt4 = settings.CustomExt5 = "";
-            return window;
+            settings.Formats["ZIP"] = true;
+            settings.Formats["ARJ"] = false;
         }
 
         /// <summary>
