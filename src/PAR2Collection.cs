@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Alphaleonis.Win32.Filesystem;
 using System.Windows.Forms;
 using System;
+using System.Text.RegularExpressions;
 
 namespace RecursiveUnpacker
 {
@@ -80,8 +81,8 @@ namespace RecursiveUnpacker
                         //exclude vol files
                         bool isNotVolFile;
                         // Volume files such as "x.vol00+01.par2" belong to the main "x.par2" set,
-                        // so only the main file is queued.
-                        if (singleFile.Name.ToLowerInvariant().Contains(".vol"))
+                        // so only the main file is queued; a ".vol" elsewhere in the name is part of the title.
+                        if (Regex.IsMatch(singleFile.Name, @"\.vol[0-9]+\+[0-9]+\.par2$", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant))
                         {
                             isNotVolFile = false;
                         }

@@ -9,14 +9,14 @@ namespace RecursiveUnpacker.Tests
         [Fact]
         public void StartListsFirstVolumesAndMainPar2FilesAndRemembersTheFolder()
         {
-            string folder = Fixture.Folder("a.part1.rar", "a.part2.rar", "a.7z.001", "a.7z.002", "b.myext", "x.par2", "x.vol00+01.par2", "notes.txt");
+            string folder = Fixture.Folder("a.part1.rar", "a.part2.rar", "a.7z.001", "a.7z.002", "b.myext", "x.par2", "x.vol00+01.par2", "y.Vol.2.par2", "notes.txt");
             using (frmMain window = Fixture.Window())
             {
                 Settings.Instance.CustomExt1 = "myext";
                 Dictionary<string, string[]> rows = Fixture.Start(window, folder);
 
-                Assert.Equal(new[] { "a.7z.001", "a.part1.rar", "b.myext", "x.par2" }, Sorted(rows.Keys));
-                Assert.Equal("PAR2 sets: 1    Archives: 3", window.lblCount.Text);
+                Assert.Equal(new[] { "a.7z.001", "a.part1.rar", "b.myext", "x.par2", "y.Vol.2.par2" }, Sorted(rows.Keys));
+                Assert.Equal("PAR2 sets: 2    Archives: 3", window.lblCount.Text);
                 Settings.Instance.CustomExt2 = "kept on close";
                 window.Close();
             }
