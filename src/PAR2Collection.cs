@@ -67,7 +67,7 @@ namespace RecursiveUnpacker
             {
                 if (di_source.Exists)
                 {
-                    files = di_source.GetFiles("*", System.IO.SearchOption.AllDirectories); ;
+                    files = di_source.GetFiles("*", System.IO.SearchOption.AllDirectories);
                 }
                 else
                 {
@@ -108,11 +108,11 @@ namespace RecursiveUnpacker
                     }
                 }
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
                 // Any file system error is reported to the user and stops the scan, leaving the
                 // entries added so far.
-                MessageBox.Show("Error while reading files from disk.\n\n" + E.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Error while reading files from disk.\n\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
