@@ -72,7 +72,7 @@ namespace RecursiveUnpacker
                 }
                 return pw;
             }
-            catch(Exception ex)
+            catch (Exception)
             {
                 //index out of range, return empty string
                 return "";
@@ -109,9 +109,7 @@ namespace RecursiveUnpacker
                                 {
                                     string pass = fi.Name.Substring(
                                         start + 2, end - start - 2).Trim();
-                                    {
-                                        if (pass.Trim() != "" && !(passwords.Contains(pass))) { passwords.Add(pass); }
-                                    }
+                                    if (pass != "" && !passwords.Contains(pass)) { passwords.Add(pass); }
                                 }
                             }
                         }
