@@ -119,13 +119,13 @@ namespace RecursiveUnpacker
                 Regex rx = new Regex(RegEx_Pattern2, RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
 
                 // Find matches.
-                Match matche_part = rx_part.Match(filename);
-                Match matche = rx.Match(filename);
+                Match match_part = rx_part.Match(filename);
+                Match match = rx.Match(filename);
 
                 // Numbered volumes are rejected here because the first volume of each naming
                 // scheme is added by its own explicit suffix call. Later volumes, such as
                 // ".part2", must not be queued as separate archives.
-                if (matche_part.Success || matche.Success) { return false; }
+                if (match_part.Success || match.Success) { return false; }
                 else { return true; }
             }
             catch { return false; }
